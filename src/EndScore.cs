@@ -1,0 +1,28 @@
+using TMPro;
+using UnityEngine;
+
+public class EndScore : MonoBehaviour
+{
+    [SerializeField]
+    [Header("Scoreのテキスト")]
+    private TextMeshProUGUI EndScoerText;
+    GameObject serchRestScore;
+    Score restScriptScoreResult;
+    int displayEndScore;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Needs an object tagged "Score" with a Score component at Start, or Update throws.
+        serchRestScore = GameObject.FindGameObjectWithTag("Score");
+        restScriptScoreResult = serchRestScore.GetComponent<Score>();
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Rewritten every frame, so the final text tracks later score changes.
+        EndScoerText.text = "Score "+restScriptScoreResult.TotalScoer.ToString();
+    }
+}
