@@ -19,7 +19,10 @@ public class BulletDown : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The count only grows here; this script never destroys the object.
         destroyCount += Time.deltaTime;
+        if (destroyCount >= destroyTime)
+        {
+            Destroy(this.gameObject);
+        }
     }
 }
