@@ -61,7 +61,7 @@ public static class Program
         Console.WriteLine("== " + SceneManager.GetActiveScene().name);
         foreach (var o in Engine.objects)
         {
-            string shown = o.name + " [" + o.tag + "] " + (Vector2)o.transform.position;
+            string shown = o.name + " [" + o.tag + "] " + o.transform.position;
             if (!o.transform.rotation.Equals(Quaternion.identity))
             {
                 shown += " rotation " + o.transform.rotation.eulerAngles;

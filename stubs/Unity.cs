@@ -203,16 +203,11 @@ namespace UnityEngine
 
     public class Collider2D : Behaviour
     {
-        internal Vector2 box;
     }
 
     public class BoxCollider2D : Collider2D
     {
-        public Vector2 size
-        {
-            get { return box; }
-            set { box = value; }
-        }
+        public Vector2 size;
     }
 
     // The host's side: scene builders, the live objects and the frame loop at a fixed 1/60 s.
@@ -228,7 +223,7 @@ namespace UnityEngine
         internal static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
         static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
-        static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
+        static HashSet<(BoxCollider2D, BoxCollider2D)> touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 
         public static void Register(string name, Action build)
         {
@@ -249,6 +244,7 @@ namespace UnityEngine
             DG.Tweening.Tweener.all.Clear();
             touching.Clear();
             held.Clear();
+            down.Clear();
             time = 0;
             Quit = false;
             pendingScene = null;
@@ -338,15 +334,15 @@ namespace UnityEngine
         // Boxes that overlap now and did not in the step before call OnTriggerEnter2D on both sides.
         static void Triggers()
         {
-            var colliders = Components().OfType<Collider2D>().ToList();
-            var now = new HashSet<(Collider2D, Collider2D)>();
+            var colliders = Components().OfType<BoxCollider2D>().ToList();
+            var now = new HashSet<(BoxCollider2D, BoxCollider2D)>();
             for (int i = 0; i < colliders.Count; i++)
             {
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
-                    Collider2D a = colliders[i], b = colliders[j];
+                    BoxCollider2D a = colliders[i], b = colliders[j];
                     Vector3 d = a.transform.position - b.transform.position;
-                    if (Math.Abs(d.x) < (a.box.x + b.box.x) / 2 && Math.Abs(d.y) < (a.box.y + b.box.y) / 2)
+                    if (Math.Abs(d.x) < (a.size.x + b.size.x) / 2 && Math.Abs(d.y) < (a.size.y + b.size.y) / 2)
                     {
                         now.Add((a, b));
                         if (!touching.Contains((a, b)))
