@@ -17,6 +17,8 @@ public class heroLottery : MonoBehaviour
     private float heroCoolTime;
     //カウント用
     private float heroCoolTimeCount;
+    //出したヒーローの数
+    private int heroCount;
 
     //ヒーローの出る側
     [Header("ヒーローの出る側")]
@@ -47,7 +49,8 @@ public class heroLottery : MonoBehaviour
     {
         //くじを引くための時間差
         heroCoolTimeCount += Time.deltaTime;
-        if (heroCoolTimeCount >= heroCoolTime && Input.GetKeyDown(KeyCode.Z))
+        // Sides 1 to 3 by columns 1 to 5 give 15 cells; once all are taken, Z does nothing.
+        if (heroCoolTimeCount >= heroCoolTime && Input.GetKeyDown(KeyCode.Z) && heroCount < 15)
         {
             do
             {//くじを引く
@@ -58,6 +61,7 @@ public class heroLottery : MonoBehaviour
                 Debug.Log(string.Format("側面{0}", heroSwitchSide));
             } while (heroTable[heroSwitchSide, heroSwitchColumn] == 1);
             heroTable[heroSwitchSide, heroSwitchColumn] = 1;
+            heroCount++;
             //座標算出
             //Y座標
             if (heroSwitchSide < 2)

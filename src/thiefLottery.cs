@@ -164,11 +164,11 @@ public class thiefLottery : MonoBehaviour
     void LotterySpeed()
     {
         //時間経過で敵が引かれる時間が減る
-        if (LotteryTime > 0.15f | TL >= 1)
+        if (LotteryTime > 0.15f & TL >= 1)
         {
             LotteryTime -= (Time.deltaTime / LotteryTimeRise) * TL;
         }
-        else if (LotteryTime > 0.15f | TL < 1)
+        else if (LotteryTime > 0.15f & TL < 1)
         {
             LotteryTime -= Time.deltaTime / LotteryTimeRise;
         }
@@ -209,7 +209,7 @@ public class thiefLottery : MonoBehaviour
                 TLcount = 1;
             }
         }
-        else if ((restOrNotThief % 2) != 0 & TLcount == 1)
+        else if ((restOrNotThief % 2) == 0 & TLcount == 1)
         {
 
             TLcount = 0;

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -30,6 +31,16 @@ public class HeroTests
             Assert.Contains(p.x, new[] { 2.75f, 1.65f, -0.55f, -1.65f, -2.75f });
             Assert.Contains(p.y, new[] { 1.65f, -0.55f, -1.65f });
         }
+        for (int i = 2; i < 15; i++)
+        {
+            Program.Line("3");
+            Program.Line("Z");
+        }
+        Assert.Equal(15, Named("Hero(Clone)").Select(h => h.transform.position).Distinct().Count());
+        // All 15 cells are taken: a 16th Z does nothing.
+        Program.Line("3");
+        Assert.True(Task.Run(() => Program.Line("Z")).Wait(5000));
+        Assert.Equal(15, Named("Hero(Clone)").Length);
     }
 
     [Fact]

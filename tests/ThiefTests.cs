@@ -58,19 +58,23 @@ public class ThiefTests
     }
 
     [Fact]
-    public void LotteryGapShrinksWithThiefLevelAndChoicesAndWrapsBelowTenthOfASecond()
+    public void LotteryGapShrinksWithTimeLevelAndChoicesDownToItsFloorAndWrapsBelowTenthOfASecond()
     {
-        Play.Start("SampleScene", 298);
+        Play.Start("SampleScene", 607);
         var lottery = Play.Find<thiefLottery>("ThiefGenerater");
-        Program.Line("20.1");
-        Assert.Equal(2f, (float)Play.Field(lottery, "LotteryTime"), 3);
+        var rest = Play.Find<RestCount>("TimerIcon");
+        Play.Until(() => rest.NowRest == 1, 21);
+        Assert.Equal(2f - 20f / 60, (float)Play.Field(lottery, "LotteryTime"), 0.005f);
         Program.Line("D");
-        Assert.Equal(1f, (float)Play.Field(lottery, "LotteryTime"), 2);
+        Assert.Equal(1f - 20f / 60, (float)Play.Field(lottery, "LotteryTime"), 0.005f);
         Program.Line("18");
-        Assert.Equal(1f - 18f / 60, (float)Play.Field(lottery, "LotteryTime"), 2);
-        Program.Line("2.1");
+        Assert.Equal(1f - 38f / 60, (float)Play.Field(lottery, "LotteryTime"), 0.005f);
+        // D as soon as the next rest begins still counts, once.
+        Play.Until(() => rest.NowRest == 3, 3);
         Program.Line("D 0.05");
-        Assert.Equal(0.5f, (float)Play.Field(lottery, "LotteryTime"), 2);
+        Assert.Equal(0.5f, (float)Play.Field(lottery, "LotteryTime"), 0.005f);
+        Program.Line("15");
+        Assert.Equal(0.15f, (float)Play.Field(lottery, "LotteryTime"), 0.005f);
     }
 
     [Fact]
