@@ -7,8 +7,7 @@ public class ZHoge : MonoBehaviour
     void Start()
     {
         // yHogeon must be assigned in the inspector, or this throws.
-        int houglef = yHogeon.YHogehoge;
-        Debug.Log(string.Format("{0}", houglef));
+        Debug.Log(string.Format("{0}", yHogeon.YHogehoge));
     }
 
     // Update is called once per frame
