@@ -18,11 +18,11 @@ public class BGM : MonoBehaviour
     //houseの位置
     private GameObject houseKill;
     //alterKilllStart
-    private houseKiller KikkScriptBGM;
-    private houseKiller KikkScriptBGMT;
+    private houseKiller KillScriptBGM;
+    private houseKiller KillScriptBGMT;
     //殺した時1
     private float killed;
-    private float Turekilled;
+    private float Truekilled;
     //BGMを変える時間
     private int ChangeBGMTime;
 
@@ -34,24 +34,24 @@ public class BGM : MonoBehaviour
         source1 = gameObject.GetComponent<AudioSource>();
         source1.clip = clip1;
 
-        //オブジェクト捜してKikkControllerを取得する。
+        //オブジェクト捜してKillControllerを取得する。
         houseKill = GameObject.FindGameObjectWithTag("Player");
-        KikkScriptBGM = houseKill.GetComponent<houseKiller>();
+        KillScriptBGM = houseKill.GetComponent<houseKiller>();
         // Both fields point to the same component.
-        KikkScriptBGMT = houseKill.GetComponent<houseKiller>();
+        KillScriptBGMT = houseKill.GetComponent<houseKiller>();
         source1.Play();
     }
 
     // Update is called once per frame
     void Update()
     {
-        killed = KikkScriptBGM.TureKillStart;
-        Turekilled = KikkScriptBGMT.houseKilledCMP;
+        killed = KillScriptBGM.TureKillStart;
+        Truekilled = KillScriptBGMT.houseKilledCMP;
         // Until removal, the music is stopped every frame, leaving silence during the death delay.
         if (killed > 0 & ChangeBGMTime == 0)
         {
             source1.Stop();
-            if (Turekilled >= 1)
+            if (Truekilled >= 1)
             {
                 ChangeBGM();
                 // Setting this flag after ChangeBGM lets its <= 0 check pass exactly once.

@@ -20,9 +20,9 @@ public class EndCanvas : MonoBehaviour
 
     private GameObject houseKill;
     //alterKilllStart
-    private houseKiller KikkScriptEC;
+    private houseKiller KillScriptEC;
     //殺した時1
-    private float Turekilled;
+    private float Truekilled;
 
     // Start is called before the first frame update
     void Start()
@@ -33,7 +33,7 @@ public class EndCanvas : MonoBehaviour
         audioSource = gameObject.GetComponent<AudioSource>();
 
         houseKill = GameObject.FindGameObjectWithTag("Player");
-        KikkScriptEC = houseKill.GetComponent<houseKiller>();
+        KillScriptEC = houseKill.GetComponent<houseKiller>();
 
     }
 
@@ -41,8 +41,8 @@ public class EndCanvas : MonoBehaviour
     void Update()
     {
         // houseKilledCMP is only 0 or 1, so the 0.7 threshold just means removed.
-        Turekilled = KikkScriptEC.houseKilledCMP;
-        if (Turekilled >= 0.7)
+        Truekilled = KillScriptEC.houseKilledCMP;
+        if (Truekilled >= 0.7)
         {
             UIDown();
 

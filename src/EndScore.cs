@@ -6,7 +6,7 @@ public class EndScore : MonoBehaviour
     [SerializeField]
     [Header("Scoreのテキスト")]
     private TextMeshProUGUI EndScoerText;
-    GameObject serchRestScore;
+    GameObject searchRestScore;
     Score restScriptScoreResult;
     int displayEndScore;
 
@@ -14,8 +14,8 @@ public class EndScore : MonoBehaviour
     void Start()
     {
         // Needs an object tagged "Score" with a Score component at Start, or Update throws.
-        serchRestScore = GameObject.FindGameObjectWithTag("Score");
-        restScriptScoreResult = serchRestScore.GetComponent<Score>();
+        searchRestScore = GameObject.FindGameObjectWithTag("Score");
+        restScriptScoreResult = searchRestScore.GetComponent<Score>();
 
     }
 

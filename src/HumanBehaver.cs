@@ -8,7 +8,7 @@ public class HumanBehaver : MonoBehaviour
 {
     [SerializeField]
     private float moveTime;
-    private float witeTime;
+    private float waitTime;
     public float moveLength;//1.07ジャスト時は1だよ
     private float moveLengthX;
     private float moveLengthY;
@@ -23,11 +23,11 @@ public class HumanBehaver : MonoBehaviour
     void Update()
     {
         // Held arrows move one step each moveTime.
-        witeTime += Time.deltaTime;
-        if (witeTime > moveTime)
+        waitTime += Time.deltaTime;
+        if (waitTime > moveTime)
         {
             houseMove();
-            witeTime = 0;
+            waitTime = 0;
         }
     }
 

@@ -30,22 +30,22 @@ public class RestCount : MonoBehaviour
     AudioSource audioSource;
     private int NowRestOrNot;
     GameObject houseKill;
-    houseKiller KikkScriptRC;
+    houseKiller KillScriptRC;
     private float killed;
-    private float killedTure;
+    private float killedTrue;
     void Start()
     {
         rectTransform =GetComponent<RectTransform>();
         audioSource = gameObject.GetComponent<AudioSource>();
         houseKill = GameObject.FindGameObjectWithTag("Player");
-        KikkScriptRC = houseKill.GetComponent<houseKiller>();
+        KillScriptRC = houseKill.GetComponent<houseKiller>();
     }
 
     // Update is called once per frame
     void Update()
     {
-        killed = KikkScriptRC.TureKillStart;
-        killedTure = KikkScriptRC.houseKilledCMP;
+        killed = KillScriptRC.TureKillStart;
+        killedTrue = KillScriptRC.houseKilledCMP;
         untilRestTimeCounter += Time.deltaTime;
         // The odd check stops the timer from bumping NowRest again mid-rest, which would end the
         // rest without a choice.
@@ -95,7 +95,7 @@ public class RestCount : MonoBehaviour
     }
     void AllEnemyKiller()
     {
-        if (NowRest % 2 == 1 || killedTure >= 1f)
+        if (NowRest % 2 == 1 || killedTrue >= 1f)
         {
             foreach (GameObject c in GameObject.FindGameObjectsWithTag("enemyTag"))
             {

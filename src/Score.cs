@@ -8,21 +8,21 @@ public class Score : MonoBehaviour
     private TextMeshProUGUI TotalScoerText;
     [SerializeField] [Header ("1秒1点のスコア")]
     private float TimeRelatedScore;
-    GameObject serchRest;
+    GameObject searchRest;
     RestCount restScript;
     [SerializeField]
     float restOrNotHouse;
     [SerializeField]
     public float restBounus;
-    GameObject serchRestScore;
+    GameObject searchRestScore;
     RestCount restScriptScore;
     public int TotalScoer;
 
     // Start is called before the first frame update
     void Start()
     {
-        serchRestScore = GameObject.FindGameObjectWithTag("Timer");
-        restScriptScore = serchRestScore.GetComponent<RestCount>();
+        searchRestScore = GameObject.FindGameObjectWithTag("Timer");
+        restScriptScore = searchRestScore.GetComponent<RestCount>();
     }
 
     void Update()

@@ -8,13 +8,13 @@ public class houseController : MonoBehaviour
 {
     [SerializeField]
     private float moveTime;
-    private float witeTime;
+    private float waitTime;
     public float moveLength;//1.07ジャスト時は1だよ
     private float moveLengthX;
     private float moveLengthY;
 
     //timerからRest読み取り//理解度2.5、難易度0.5
-    private GameObject serchRestHouse;
+    private GameObject searchRestHouse;
     private RestCount restScriptHouse;
 
     //検知用
@@ -31,7 +31,7 @@ public class houseController : MonoBehaviour
     //houseの位置
     private GameObject houseKill;
     //alterKilllStart
-    private houseKiller KikkScriptHC;
+    private houseKiller KillScriptHC;
     //殺した時1
     private float killed;
 
@@ -42,8 +42,8 @@ public class houseController : MonoBehaviour
         moveLengthX = moveLengthY = moveLength;
 
         //timericonから読み取り//理解度2.5、難易度0.5
-        serchRestHouse = GameObject.FindGameObjectWithTag("Timer");
-        restScriptHouse = serchRestHouse.GetComponent<RestCount>();
+        searchRestHouse = GameObject.FindGameObjectWithTag("Timer");
+        restScriptHouse = searchRestHouse.GetComponent<RestCount>();
 
         // The starting cell is (5,3); the limits stop the house at the grid edges.
         moveLimitterX = 5;
@@ -52,21 +52,21 @@ public class houseController : MonoBehaviour
         //Audioの取得
         audioSource = gameObject.GetComponent<AudioSource>();
         //houseの位置を検知//
-        //オブジェクト捜してKikkControllerを取得する。
+        //オブジェクト捜してKillControllerを取得する。
         houseKill = GameObject.FindGameObjectWithTag("Player");
-        KikkScriptHC = houseKill.GetComponent<houseKiller>();
+        KillScriptHC = houseKill.GetComponent<houseKiller>();
     }
 
     // Update is called once per frame
     void Update()
     {
-        killed = KikkScriptHC.TureKillStart;
-        witeTime += Time.deltaTime;
+        killed = KillScriptHC.TureKillStart;
+        waitTime += Time.deltaTime;
         // Steps only when no kill has started; & evaluates both sides, which is harmless here.
-        if (witeTime > moveTime & (killed <= 0))
+        if (waitTime > moveTime & (killed <= 0))
         {
             houseMove();
-            witeTime = 0;
+            waitTime = 0;
         }
     }
 

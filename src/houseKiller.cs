@@ -11,7 +11,7 @@ public class houseKiller : MonoBehaviour
     [SerializeField] private Image image; //Imageを使うために必要
 
     //timerからRest読み取り//理解度2.5、難易度0.5
-    private GameObject serchRest;
+    private GameObject searchRest;
     private RestCount restScript;
     [SerializeField]
     private int restOrNotHouse;
@@ -37,8 +37,8 @@ public class houseKiller : MonoBehaviour
     {
         Debug.Log("start");
         //TimerIconのスクリプトの情報を取得
-        serchRest = GameObject.FindGameObjectWithTag("Timer");
-        restScript = serchRest.GetComponent<RestCount>();
+        searchRest = GameObject.FindGameObjectWithTag("Timer");
+        restScript = searchRest.GetComponent<RestCount>();
 
         //音楽の取り込み
         audioSource = gameObject.GetComponent<AudioSource>();
@@ -57,7 +57,7 @@ public class houseKiller : MonoBehaviour
             restOrNotHouseCount = 0;
         }
 
-        TureKill();
+        TrueKill();
     }
 
     //fixedupdateだと物理挙動さわるから
@@ -80,7 +80,7 @@ public class houseKiller : MonoBehaviour
     }
 
     //ほんとに死んでるパート---------
-    void TureKill()
+    void TrueKill()
     {
         if (TureKillStart == 1)
         {

@@ -2,8 +2,8 @@ using UnityEngine;
 using DG.Tweening;
 
 /// <summary>
-/// Thief that waits enemyHold seconds, then drifts toward the side it came from, and freezes once
-/// the house is caught.
+/// Thief that waits enemyHold seconds, then drifts into the field, away from the side it came
+/// from, and freezes once the house is caught.
 /// </summary>
 public class thiefBehaver : MonoBehaviour
 {
@@ -30,7 +30,7 @@ public class thiefBehaver : MonoBehaviour
     private float enemyMoveY;
 
     //列と側面
-    private GameObject enemyGenerater;
+    private GameObject enemyGenerator;
     public thiefLottery thiefL;
 
     //消すまでの時間
@@ -40,7 +40,7 @@ public class thiefBehaver : MonoBehaviour
     //houseの位置
     private GameObject houseKill;
     //alterKilllStart
-    private houseKiller KikkScriptTB;
+    private houseKiller KillScriptTB;
 
     // Start is called before the first frame update
     void Start()
@@ -48,12 +48,12 @@ public class thiefBehaver : MonoBehaviour
         houseKill = GameObject.FindGameObjectWithTag("Player");
         if (houseKill != null)
         {
-            KikkScriptTB = houseKill.GetComponent<houseKiller>();
+            KillScriptTB = houseKill.GetComponent<houseKiller>();
         }
         transform.DOLocalRotate(new Vector3(0f, 0f, 0f), 0.5f);
         //どこからやってきたか
-        enemyGenerater = GameObject.Find("ThiefGenerater");
-        thiefL = enemyGenerater.GetComponent<thiefLottery>();
+        enemyGenerator = GameObject.Find("ThiefGenerater");
+        thiefL = enemyGenerator.GetComponent<thiefLottery>();
 
         Debug.Log(string.Format("{0}", thiefL.switchSide));
         // Reads the spawner's current side, so this must run before the next lottery overwrites
@@ -94,8 +94,8 @@ public class thiefBehaver : MonoBehaviour
         }
         else
         {
-            // KikkScriptTB is only set if the house was found in Start.
-            killed = KikkScriptTB.TureKillStart;
+            // KillScriptTB is only set if the house was found in Start.
+            killed = KillScriptTB.TureKillStart;
             if (killCount >= enemyHold)
             {
                 // A new relative tween starts every frame after the hold, so the moves stack up.

@@ -55,7 +55,7 @@ public class thiefLottery : MonoBehaviour
     [SerializeField] private Image image; //Imageを使うために必要
 
     //timerからRest読み取り//理解度2.5、難易度0.5
-    private GameObject serchRest;
+    private GameObject searchRest;
     private RestCount restScript;
     [SerializeField]
     private int restOrNotThief;
@@ -68,8 +68,8 @@ public class thiefLottery : MonoBehaviour
     {
         // Column spacing comes from the house step, so spawns line up with the grid.
         ColumnLength = HouseController.moveLength;//1.07
-        serchRest = GameObject.FindGameObjectWithTag("Timer");
-        restScript = serchRest.GetComponent<RestCount>();
+        searchRest = GameObject.FindGameObjectWithTag("Timer");
+        restScript = searchRest.GetComponent<RestCount>();
 
 
     }
